@@ -17,7 +17,7 @@ var yrOptions = new JsonSerializerOptions { PropertyNameCaseInsensitive = true }
 if (args[0] == "nominatim")
 {
     foreach (var place in JsonSerializer.Deserialize<NominatimResult[]>(json))
-        Console.WriteLine($"lat {double.Parse(place.lat, CultureInfo.InvariantCulture)} lon {double.Parse(place.lon, CultureInfo.InvariantCulture)}");
+        Console.WriteLine($"lat {double.Parse(place.lat)} lon {double.Parse(place.lon)}");
 }
 else if (args[0] == "nowcast")
     Print(JsonSerializer.Deserialize<YrNowcast>(json, yrOptions).Properties);
