@@ -86,7 +86,7 @@ namespace InfoPanel.MetYr
         public YrWeatherDetails() { }
 
         /// <summary>
-        /// Air Temerature In Celcius
+        /// Air Temperature In Celsius
         /// </summary>
         [System.Text.Json.Serialization.JsonPropertyName("air_temperature")]
         public double airTemperature { get; set; }
